@@ -1,0 +1,8 @@
+namespace GameEventSystem
+{
+    public enum IronSrcEventType
+    {
+        InterstitialOpened,
+        InterstitialClosed
+    }
+}

@@ -1,0 +1,12 @@
+namespace GameEventSystem
+{
+    public class OnIronSrcEvent
+    {
+        public IronSrcEventType type;
+
+        public OnIronSrcEvent(IronSrcEventType type)
+        {
+            this.type = type;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace GameLogic
+{
+    public enum DropItemType
+    {
+        BOMB,
+        OIL_DROP
+    }
+}

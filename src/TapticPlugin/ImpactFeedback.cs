@@ -1,0 +1,9 @@
+namespace TapticPlugin
+{
+    public enum ImpactFeedback
+    {
+        Light,
+        Medium,
+        Heavy
+    }
+}

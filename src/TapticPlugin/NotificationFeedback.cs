@@ -1,0 +1,9 @@
+namespace TapticPlugin
+{
+    public enum NotificationFeedback
+    {
+        Success,
+        Warning,
+        Error
+    }
+}
