@@ -68,8 +68,8 @@ namespace Example
             bestScoreMenu.refs.uiBestScore = text(create("MenuBestText"), "Best: 0");
             EndGameScoreUI endGameScore = create("EndGameScoreUI").AddComponent<EndGameScoreUI>();
             endGameScore.refs.textUI = text(create("EndGameText"), "");
-            Text startLabel = button("start", true, SimpleEvent.ON_GAME_OVER_TAP, SimpleEvent.ON_GAME_START_REQUEST);
-            button("gameover", false, SimpleEvent.GAME_OVER, SimpleEvent.ON_GAME_OVER_TAP).text = "Game over - tap";
+            Text startLabel = button("start", "Start", true, SimpleEvent.ON_GAME_OVER_TAP, SimpleEvent.ON_GAME_START_REQUEST);
+            button("gameover", "Game over - tap", false, SimpleEvent.GAME_OVER, SimpleEvent.ON_GAME_OVER_TAP);
             DynamicText dynamicText = startLabel.gameObject.AddComponent<DynamicText>();
             dynamicText.refs.text = startLabel;
             dynamicText.textAfterEvent = "Play again";
@@ -241,12 +241,12 @@ namespace Example
             return text;
         }
 
-        private Text button(string name, bool initialState, SimpleEvent listenToEvent, SimpleEvent sendEvent)
+        private Text button(string name, string label, bool initialState, SimpleEvent listenToEvent, SimpleEvent sendEvent)
         {
             NoisyScreenButton noisyButton = create(name + "Button").AddComponent<NoisyScreenButton>();
             noisyButton.refs.root = create(name, noisyButton.gameObject);
             noisyButton.refs.uiButton = buttons[name] = noisyButton.refs.root.AddComponent<Button>();
-            noisyButton.refs.uiText = text(noisyButton.refs.root, "Start");
+            noisyButton.refs.uiText = text(noisyButton.refs.root, label);
             noisyButton.initialState = initialState;
             noisyButton.listenToEvent = listenToEvent;
             noisyButton.sendEvent = sendEvent;
