@@ -20,7 +20,6 @@ namespace UnityEngine
         internal virtual void attach(GameObject owner)
         {
             gameObject = owner;
-            name = owner.name;
             owner.components.Add(this);
         }
 
