@@ -46,8 +46,8 @@ namespace PluginsIntegration
 
         void Start()
         {
-            GameEventSystem.EventManager.Connect(SimpleEvent.ON_GAME_START, new GameEventSystem.EventManager.OnSimpleEvent(onGameStart));
-            GameEventSystem.EventManager.Connect(SimpleEvent.ON_GAME_OVER_TAP, new GameEventSystem.EventManager.OnSimpleEvent(onGameOverTap));
+            GameEventSystem.EventManager.Connect(SimpleEvent.ON_GAME_START, onGameStart);
+            GameEventSystem.EventManager.Connect(SimpleEvent.ON_GAME_OVER_TAP, onGameOverTap);
         }
 
         void onGameStart ()
