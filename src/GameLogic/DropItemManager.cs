@@ -49,7 +49,7 @@ namespace GameLogic
         /// Turns weights into running totals; weights 1, 3, 6 become 1, 4, 10 with a sum of 10. It
         /// runs once in Start, since a second run would add the totals again.
         /// </summary>
-        private void swithItemWeightsToCumulative()
+        private void switchItemWeightsToCumulative()
         {
             mItemsWeightSum = 0;
             for (int a = 0; a < itemDropTypes.Length; ++a)
@@ -61,7 +61,7 @@ namespace GameLogic
 
         private void Start()
         {
-            swithItemWeightsToCumulative();
+            switchItemWeightsToCumulative();
             mActiveItems = new List<ItemDrop>();
             EventManager.Connect(SimpleEvent.ON_GAME_START, onGameStart);
             EventManager.Connect(SimpleEvent.GAME_OVER, onGameOver);
