@@ -115,8 +115,8 @@ namespace GameLogic
             yield return new WaitForSeconds(UnityEngine.Random.Range(m_minInterval, m_maxInterval));
             while (true)
             {
-                ItemDrop prefab = refs.itemSpawner.instantiate(getRandomItem());
-                registerItem(prefab);
+                ItemDrop instantiatedItem = refs.itemSpawner.instantiate(getRandomItem());
+                registerItem(instantiatedItem);
                 yield return new WaitForSeconds(UnityEngine.Random.Range(m_minInterval, m_maxInterval));
             }
         }

@@ -30,13 +30,13 @@ namespace GameLogic
         {
             // Each spawned item gets the same z, whatever position it was given.
             position.z = bombZDepth;
-            ItemDrop prefab = Instantiate(item.itemPrefab);
-            prefab.transform.position = position;
+            ItemDrop instantiatedItem = Instantiate(item.itemPrefab);
+            instantiatedItem.transform.position = position;
             if (item.rotateAutomatically)
             {
-                prefab.transform.rotation = Quaternion.Euler(0, 0, UnityEngine.Random.Range(0f, 360f));
+                instantiatedItem.transform.rotation = Quaternion.Euler(0, 0, UnityEngine.Random.Range(0f, 360f));
             }
-            return prefab;
+            return instantiatedItem;
         }
     }
 }
