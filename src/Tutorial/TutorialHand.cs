@@ -57,9 +57,9 @@ namespace Tutorial
                 refs.hand.color = c;
                 refs.uiText.color = uiC;
                 refs.hand.enabled =
-                    value == 0.0f ? false : true;
+                    value != 0.0f;
                 refs.uiText.gameObject.SetActive(
-                    value == 0.0f ? false : true);
+                    value != 0.0f);
             }
         }
 
